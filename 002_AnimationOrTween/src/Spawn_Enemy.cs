@@ -1,0 +1,48 @@
+using UnityEngine;
+using System.Collections.Generic;
+
+
+public class Spawn_Enemy : MonoBehaviour {
+
+	
+	public Transform[] spawnPoints;
+	public GameObject Enemy;
+	private int targetIndex;
+	public int Distant = 0;
+	Transform Player_Target;
+
+	
+
+	void Awake (){
+		
+		// Throws if no object is tagged "Player" when this wakes.
+		GameObject Player = GameObject.FindGameObjectWithTag("Player");
+		Player_Target = Player.transform;
+				
+	}
+	public void Enemy_Spawn () {
+		
+		List<Transform> waypoints = new List<Transform>(spawnPoints);
+		for (int i = 0; i < 1 ; ++i)
+		{
+			
+			targetIndex = Random.Range(0, waypoints.Count);
+			
+			// Only points farther than Distant from the player qualify; if none do, the retry
+			// recursion never ends and overflows the stack.
+			if (Vector3.Distance(waypoints[targetIndex].position, Player_Target.position) > Distant)
+			{
+				Instantiate(Enemy, waypoints[targetIndex].position, waypoints[targetIndex].rotation);
+			}
+			else
+			{
+				Debug.Log("Random Spawn is Failed!! Try to reaction.");
+				// Retries with a fresh copy and a new random pick rather than looping.
+				Enemy_Spawn();
+			}
+
+		}
+
+	}
+
+}
