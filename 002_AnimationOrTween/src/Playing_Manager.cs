@@ -278,7 +278,7 @@ public class Playing_Manager : MonoBehaviour {
             SecondFaild_Menu.active = true;
 		}
 		
-        if(Topaz_Count < 30){
+        else{
 
             lack_Menu.active = true;
 			
