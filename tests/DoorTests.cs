@@ -18,6 +18,8 @@ public class DoorTests : Host
 		return door;
 	}
 
+	public static TheoryData<doorType, float> Doors = new TheoryData<doorType, float> { { doorType.SIMPLE, 90 }, { doorType.AUTOMATIC, 2 }, { doorType.DOUBLE_AUTOMATIC, 4 } };
+
 	// Degrees turned for a simple door, units slid for the others (the gap's growth for a double door).
 	static float Opening(DoorScript door)
 	{
@@ -28,9 +30,7 @@ public class DoorTests : Host
 	}
 
 	[Theory]
-	[InlineData(doorType.SIMPLE, 90)]
-	[InlineData(doorType.AUTOMATIC, 2)]
-	[InlineData(doorType.DOUBLE_AUTOMATIC, 4)]
+	[MemberData(nameof(Doors))]
 	public void J1_AutomaticDoor(doorType type, float open)
 	{
 		var door = Door(type);
@@ -78,9 +78,7 @@ public class DoorTests : Host
 	}
 
 	[Theory]
-	[InlineData(doorType.SIMPLE, 90)]
-	[InlineData(doorType.AUTOMATIC, 2)]
-	[InlineData(doorType.DOUBLE_AUTOMATIC, 4)]
+	[MemberData(nameof(Doors))]
 	public void J4_EditorPreview(doorType type, float open)
 	{
 		var door = Door(type);
