@@ -17,13 +17,14 @@ public class LightTests : Host
 		shop.Topaz_Cost = 30;
 		Fill(shop, true, "Button_Buy", "Button_Select")[1].AddComponent<UICheckbox>();
 		Fill(shop, false, "Lack_Window");
-		ObscuredPrefs.SetInt("Topaz", 20);
-		ObscuredPrefs.SetInt("Coin", 150);
+		ObscuredPrefs.SetInt("Coin", 50);
 		Engine.Frame();
 		Assert.False(shop.Button_Select.active);
-		shop.gameObject.SendMessage("Checkup_Topaz");
+		shop.gameObject.SendMessage("Checkup_Coin");
 		Assert.True(shop.Lack_Window.active);
 		Assert.Equal(0, ObscuredPrefs.GetInt("light_2"));
+		ObscuredPrefs.SetInt("Coin", 150);
+		Engine.Frame();
 		shop.gameObject.SendMessage("Checkup_Coin");
 		Engine.Frame();
 		Assert.Equal(50, ObscuredPrefs.GetInt("Coin"));
