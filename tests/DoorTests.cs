@@ -54,9 +54,12 @@ public class DoorTests : Host
 	{
 		var door = Door(doorType.AUTOMATIC, OpenStyle.KeyPress);
 		var player = Walker("Player", 9);
+		var crate = Walker("Crate", 9);
 		Engine.ButtonDown("Door");
 		Engine.Run(5);
 		MoveTo(player, 0);
+		MoveTo(crate, 0);
+		MoveTo(crate, 9);
 		Assert.Equal(0, Opening(door), 2);
 		Engine.ButtonDown("Door");
 		Engine.Run(5);
@@ -75,6 +78,37 @@ public class DoorTests : Host
 		MoveTo(Walker("Player", 9), 0);
 		Assert.Equal(0, Opening(door), 2);
 		Assert.Equal(new[] { "This door is locked" }, GUI.Labels.Select(label => label.text));
+	}
+
+	// Who is inside is counted while the door is locked too, so it works again once unlocked.
+	[Fact]
+	public void LockedDoorKeepsCountingWhoIsInside()
+	{
+		var door = Door(doorType.AUTOMATIC);
+		var player = Walker("Player", 9);
+		MoveTo(player, 0);
+		door.Lock = true;
+		MoveTo(player, 9);
+		door.Lock = false;
+		MoveTo(player, 0);
+		MoveTo(player, 9);
+		Assert.Equal(0, Opening(door), 2);
+	}
+
+	[Fact]
+	public void SimpleDoorUnderATurnedParentTurnsFromItsOwnPose()
+	{
+		var door = Door(doorType.SIMPLE);
+		var wall = Make("Wall");
+		door.transform.parent = wall.transform;
+		wall.transform.rotation = Quaternion.Euler(0, 90, 0);
+		var player = Walker("Player", 9);
+		Engine.Run(5);
+		Assert.Equal(90, door.transform.eulerAngles.y, 2);
+		MoveTo(player, 0);
+		Assert.Equal(180, door.transform.eulerAngles.y, 2);
+		MoveTo(player, 9);
+		Assert.Equal(90, door.transform.eulerAngles.y, 2);
 	}
 
 	[Theory]

@@ -140,13 +140,13 @@ public class DoorScript : MonoBehaviour
 			if(openDir==OpenDirection.z)newRotation=Quaternion.Euler(transform.eulerAngles.x,transform.eulerAngles.y,CurrentAngle.z);
 			// This eases toward the target: with smooth 2 at 50 frames per second, each frame
 			// covers 4% of the remaining angle.
-			transform.localRotation=Quaternion.Slerp(transform.localRotation,newRotation,Time.deltaTime*smooth);
+			transform.rotation=Quaternion.Slerp(transform.rotation,newRotation,Time.deltaTime*smooth);
 		}
 		
-		if(DoorType==doorType.AUTOMATIC)
+		if(DoorType==doorType.AUTOMATIC&&doorBody!=null)
 		doorBody.transform.localPosition = Vector3.Lerp(doorBody.transform.localPosition, CurrentPosition, Time.deltaTime * smooth);
 	
-		if(DoorType==doorType.DOUBLE_AUTOMATIC)
+		if(DoorType==doorType.DOUBLE_AUTOMATIC&&LeftDoor!=null&&RightDoor!=null)
 		{
 			LeftDoor.transform.localPosition=Vector3.Lerp(LeftDoor.transform.localPosition,LCurrentPosition,Time.deltaTime*smooth);
 			RightDoor.transform.localPosition=Vector3.Lerp(RightDoor.transform.localPosition,RCurrentPosition,Time.deltaTime*smooth);
@@ -186,21 +186,17 @@ public class DoorScript : MonoBehaviour
 	//TRIGGER
 	public void OnTriggerEnter(Collider other)
 	{	
-		// enter is set before the lock check, so the key-press range is still tracked while the
-		// door is locked.
-		enter=true;
-		
-		if(Lock)return;
-			
 		foreach(string aTag in tags)
 		{
 			if(other.CompareTag(aTag))
 			{
 				// Several tagged objects can be inside at once; the door opens only on the first
-				// arrival and closes only when the last one leaves.
+				// arrival and closes only when the last one leaves. They are counted, and the
+				// key-press range tracked, while the door is locked too.
 				objCount++;
+				enter=true;
 				
-				if(objCount==1 && openStyle==OpenStyle.Automatic)
+				if(objCount==1 && openStyle==OpenStyle.Automatic && !Lock)
 				{
 					if(DoorType==doorType.SIMPLE)SimpleDoorOpen();
 					if(DoorType==doorType.AUTOMATIC)AutomaticDoorOpen();
@@ -212,10 +208,6 @@ public class DoorScript : MonoBehaviour
 	
 	public void OnTriggerExit(Collider other)
 	{
-		enter=false;
-		
-		if(Lock)return;
-		
 		// The tags are walked in the same way as on entry, so a repeated tag adds and removes the
 		// same amount.
 		foreach(string aTag in tags)
@@ -223,8 +215,9 @@ public class DoorScript : MonoBehaviour
 			if(other.CompareTag(aTag))
 			{
 				objCount--;
+				enter=objCount>0;
 				
-				if(objCount==0 && openStyle==OpenStyle.Automatic)
+				if(objCount==0 && openStyle==OpenStyle.Automatic && !Lock)
 				{
 					if(DoorType==doorType.SIMPLE)SimpleDoorClose();
 					if(DoorType==doorType.AUTOMATIC)AutomaticDoorClose();
