@@ -28,6 +28,7 @@ public class LevelTests : Host
 		Application.platform = RuntimePlatform.Android;
 		Screen.width = 1920;
 		Screen.height = 1280;
+		Make("First-run look").AddComponent<Btn_RotatePlayer>();
 		ObscuredPrefs.SetFloat("RotateSensitivity", 2);
 		Make("Touch input").AddComponent<FPS_Input>();
 		Make("Touch look").AddComponent<Btn_RotatePlayer>();
@@ -43,7 +44,7 @@ public class LevelTests : Host
 		Engine.Axis("Mouse X", 0.5f);
 		Engine.Frame();
 		FPS_Events.RotationInput -= look;
-		Assert.Equal(new[] { new Vector3(10, 5, 0), Vector3.zero, new Vector3(20, 0, 0) }, looks);
+		Assert.Equal(new[] { new Vector3(20, 10, 0), new Vector3(10, 5, 0), Vector3.zero, Vector3.zero, new Vector3(20, 0, 0) }, looks);
 	}
 
 	[Fact]
@@ -88,6 +89,9 @@ public class LevelTests : Host
 		for (int i = 0; i < 10; i++) enemies.Enemy_Spawn();
 		Assert.Equal(10, GameObject.FindGameObjectsWithTag("Enemy").Length);
 		Assert.All(GameObject.FindGameObjectsWithTag("Enemy"), enemy => Assert.True(enemy.transform.position.x > 25));
+		enemies.Distant = 50;
+		enemies.Enemy_Spawn();
+		Assert.Equal(10, GameObject.FindGameObjectsWithTag("Enemy").Length);
 		Assert.Contains(way.Target_Point.x, new[] { 10f, 20, 30, 40 });
 	}
 }

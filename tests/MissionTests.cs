@@ -44,6 +44,8 @@ public class MissionTests : Host
 		var level = new Level(7, 2);
 		var collection = Level.Item("Collection", "Collections_Item", -3, -3);
 		collection.AddComponent<Collections_data>().Collect_Num = 4;
+		var lastCollection = Level.Item("Collection", "Collections_Item", -6, -3);
+		lastCollection.AddComponent<Collections_data>().Collect_Num = 24;
 		ObscuredPrefs.SetInt("Faild_Count", 3);
 		Engine.Run(12.9f);
 		Assert.False(level.Manager.Interface_Set.active);
@@ -56,6 +58,8 @@ public class MissionTests : Host
 		Assert.False(level.Coin);
 		level.Pick(collection.transform.position);
 		Assert.Equal(1, ObscuredPrefs.GetInt("Collections_4"));
+		level.Pick(lastCollection.transform.position);
+		Assert.Equal(1, ObscuredPrefs.GetInt("Collections_24"));
 		var items = GameObject.FindGameObjectsWithTag("Mission");
 		level.Pick(items[0].transform.position);
 		Assert.Equal("1", level.Manager.Score_Point.text);

@@ -23,8 +23,8 @@ public class Btn_RotatePlayer : MonoBehaviour
         btnInfo.OnTouchDown = OnTouchDown;
         btnInfo.OnTouchHold = OnTouchHold;
         btnInfo.OnTouchUp = OnTouchUp;
-        // Replaces the serialized default with the saved setting.
-        rotatePlayerBtn.rotatePlayerDivider = ObscuredPrefs.GetFloat("RotateSensitivity");
+        // Replaces the serialized default with the saved setting, once one is saved.
+        rotatePlayerBtn.rotatePlayerDivider = ObscuredPrefs.GetFloat("RotateSensitivity", rotatePlayerBtn.rotatePlayerDivider);
     }
 
     void Update()

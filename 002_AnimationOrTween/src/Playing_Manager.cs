@@ -491,7 +491,8 @@ public class Playing_Manager : MonoBehaviour {
 		// first.
 		if(Unlock_Collection == 0){
 			
-			// Only numbers 1 to 21 are written here. Any other number stores nothing.
+			// Numbers 1 to 26 are written here, as Load_Collections reads them. Any other number
+			// stores nothing.
 			switch(Collections_Num){
 				
 				case 1:
@@ -576,6 +577,26 @@ public class Playing_Manager : MonoBehaviour {
 				
 				case 21:
 				ObscuredPrefs.SetInt("Collections_21", 1);
+				break;
+				
+				case 22:
+				ObscuredPrefs.SetInt("Collections_22", 1);
+				break;
+				
+				case 23:
+				ObscuredPrefs.SetInt("Collections_23", 1);
+				break;
+				
+				case 24:
+				ObscuredPrefs.SetInt("Collections_24", 1);
+				break;
+				
+				case 25:
+				ObscuredPrefs.SetInt("Collections_25", 1);
+				break;
+				
+				case 26:
+				ObscuredPrefs.SetInt("Collections_26", 1);
 				break;
 				
 				default:

@@ -23,13 +23,12 @@ public class Spawn_Enemy : MonoBehaviour {
 	public void Enemy_Spawn () {
 		
 		List<Transform> waypoints = new List<Transform>(spawnPoints);
-		for (int i = 0; i < 1 ; ++i)
+		for (int i = 0; i < 1 && waypoints.Count > 0; ++i)
 		{
 			
 			targetIndex = Random.Range(0, waypoints.Count);
 			
-			// Only points farther than Distant from the player qualify; if none do, the retry
-			// recursion never ends and overflows the stack.
+			// Only points farther than Distant from the player qualify; if none do, nothing spawns.
 			if (Vector3.Distance(waypoints[targetIndex].position, Player_Target.position) > Distant)
 			{
 				Instantiate(Enemy, waypoints[targetIndex].position, waypoints[targetIndex].rotation);
@@ -37,8 +36,9 @@ public class Spawn_Enemy : MonoBehaviour {
 			else
 			{
 				Debug.Log("Random Spawn is Failed!! Try to reaction.");
-				// Retries with a fresh copy and a new random pick rather than looping.
-				Enemy_Spawn();
+				// Retries with a new random pick among the points not yet tried.
+				waypoints.RemoveAt(targetIndex);
+				--i;
 			}
 
 		}
