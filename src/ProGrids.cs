@@ -123,7 +123,6 @@ public class ProGrids : UnityEngine.MonoBehaviour {
             };
             float f = new float();
             float g = new float();
-            float s = new float();
             if (drawGrid_XZ) {
                 UnityEngine.Gizmos.color = new UnityEngine.Color(0.5f, 0.5f, 0, 0.5f);
                 // Four 200-unit guides centred on activePoint: two 45-degree diagonals and two
@@ -144,12 +143,12 @@ public class ProGrids : UnityEngine.MonoBehaviour {
                 // Each line spans 2 * halfSegs_V cells centred on gridCenterPos.
                 f = (halfSegs_H * -1);
                 while (f<(halfSegs_H + 1)) {
-                    UnityEngine.Gizmos.DrawRay(new UnityEngine.Vector3((gridCenterPos.x + (f * gridSnapSize_Factored)), gridCenterPos.y, (gridCenterPos.z - (halfSegs_V * gridSnapSize_Factored))), ((UnityEngine.Vector3.forward * (float)halfSegs_V) * 2 * gridSnapSize_Factored));
+                    UnityEngine.Gizmos.DrawRay(new UnityEngine.Vector3((gridCenterPos.x + (f * gridSnapSize_Factored)), gridCenterPos.y, (gridCenterPos.z - (halfSegs_V * gridSnapSize_Factored))), ((UnityEngine.Vector3.forward * halfSegs_V) * 2 * gridSnapSize_Factored));
                     f++;
                 };
                 g = (halfSegs_V * -1);
                 while (g<(halfSegs_V + 1)) {
-                    UnityEngine.Gizmos.DrawRay(new UnityEngine.Vector3((gridCenterPos.x - (halfSegs_H * gridSnapSize_Factored)), gridCenterPos.y, (gridCenterPos.z + (g * gridSnapSize_Factored))), ((UnityEngine.Vector3.right * (float)halfSegs_H) * 2 * gridSnapSize_Factored));
+                    UnityEngine.Gizmos.DrawRay(new UnityEngine.Vector3((gridCenterPos.x - (halfSegs_H * gridSnapSize_Factored)), gridCenterPos.y, (gridCenterPos.z + (g * gridSnapSize_Factored))), ((UnityEngine.Vector3.right * halfSegs_H) * 2 * gridSnapSize_Factored));
                     g++;
                 };
             };
@@ -166,12 +165,12 @@ public class ProGrids : UnityEngine.MonoBehaviour {
                 UnityEngine.Gizmos.color = gridLineColor_XY;
                 f = (halfSegs_H * -1);
                 while (f<(halfSegs_H + 1)) {
-                    UnityEngine.Gizmos.DrawRay(new UnityEngine.Vector3((gridCenterPos.x + (f * gridSnapSize_Factored)), (gridCenterPos.y - (halfSegs_V * gridSnapSize_Factored)), gridCenterPos.z), ((UnityEngine.Vector3.up * (float)halfSegs_V) * 2 * gridSnapSize_Factored));
+                    UnityEngine.Gizmos.DrawRay(new UnityEngine.Vector3((gridCenterPos.x + (f * gridSnapSize_Factored)), (gridCenterPos.y - (halfSegs_V * gridSnapSize_Factored)), gridCenterPos.z), ((UnityEngine.Vector3.up * halfSegs_V) * 2 * gridSnapSize_Factored));
                     f++;
                 };
                 g = (halfSegs_V * -1);
                 while (g<(halfSegs_V + 1)) {
-                    UnityEngine.Gizmos.DrawRay(new UnityEngine.Vector3((gridCenterPos.x - (halfSegs_H * gridSnapSize_Factored)), (gridCenterPos.y + (g * gridSnapSize_Factored)), gridCenterPos.z), ((UnityEngine.Vector3.right * (float)halfSegs_H) * 2 * gridSnapSize_Factored));
+                    UnityEngine.Gizmos.DrawRay(new UnityEngine.Vector3((gridCenterPos.x - (halfSegs_H * gridSnapSize_Factored)), (gridCenterPos.y + (g * gridSnapSize_Factored)), gridCenterPos.z), ((UnityEngine.Vector3.right * halfSegs_H) * 2 * gridSnapSize_Factored));
                     g++;
                 };
             };
@@ -190,12 +189,12 @@ public class ProGrids : UnityEngine.MonoBehaviour {
                 // matches CalcScreenSegs(2).
                 g = (halfSegs_H * -1);
                 while (g<(halfSegs_H + 1)) {
-                    UnityEngine.Gizmos.DrawRay(new UnityEngine.Vector3(gridCenterPos.x, (gridCenterPos.y - (halfSegs_V * gridSnapSize_Factored)), (gridCenterPos.z + (g * gridSnapSize_Factored))), ((UnityEngine.Vector3.up * (float)halfSegs_V) * 2 * gridSnapSize_Factored));
+                    UnityEngine.Gizmos.DrawRay(new UnityEngine.Vector3(gridCenterPos.x, (gridCenterPos.y - (halfSegs_V * gridSnapSize_Factored)), (gridCenterPos.z + (g * gridSnapSize_Factored))), ((UnityEngine.Vector3.up * halfSegs_V) * 2 * gridSnapSize_Factored));
                     g++;
                 };
                 f = (halfSegs_V * -1);
                 while (f<(halfSegs_V + 1)) {
-                    UnityEngine.Gizmos.DrawRay(new UnityEngine.Vector3(gridCenterPos.x, (gridCenterPos.y + (f * gridSnapSize_Factored)), (gridCenterPos.z - (halfSegs_H * gridSnapSize_Factored))), ((UnityEngine.Vector3.forward * (float)halfSegs_H) * 2 * gridSnapSize_Factored));
+                    UnityEngine.Gizmos.DrawRay(new UnityEngine.Vector3(gridCenterPos.x, (gridCenterPos.y + (f * gridSnapSize_Factored)), (gridCenterPos.z - (halfSegs_H * gridSnapSize_Factored))), ((UnityEngine.Vector3.forward * halfSegs_H) * 2 * gridSnapSize_Factored));
                     f++;
                 };
             };
