@@ -4,8 +4,8 @@ public class Intro : MonoBehaviour {
 	
 	private void Awake(){
 		
-		// -1 keeps the screen from dimming while the game runs.
-		Screen.sleepTimeout = -1;
+		// Keeps the screen from dimming while the game runs.
+		Screen.sleepTimeout = SleepTimeout.NeverSleep;
 	}
 	
 	void GoToMain(){

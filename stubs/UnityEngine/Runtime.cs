@@ -47,6 +47,11 @@ namespace UnityEngine
 		public static int sleepTimeout;
 	}
 
+	public static class SleepTimeout
+	{
+		public const int NeverSleep = -1;
+	}
+
 	public enum RuntimePlatform { LinuxPlayer, IPhonePlayer, Android }
 
 	public static class Application
