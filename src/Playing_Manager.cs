@@ -121,8 +121,6 @@ public class Playing_Manager : MonoBehaviour {
 		
 		Spawn_Point = Spawn_Player.transform;
 		
-		float Sart_CheckUp = Time.realtimeSinceStartup;
-		
 		Game_Manager.instance.EndGame = false;
 	}
 	
@@ -194,7 +192,7 @@ public class Playing_Manager : MonoBehaviour {
 	
 	public void Start_Respawn (){
 		
-		StartCoroutine(RespwanTime());
+		StartCoroutine(RespawnTime());
 	}
 	
 	public void Attacked_State (){
@@ -218,16 +216,16 @@ public class Playing_Manager : MonoBehaviour {
 		
 		yield return new WaitForSeconds(Firspawn_Time);
 		
-		Spawn_Eenmy();
+		Spawn_Enemy();
 		
 		Debug.Log("Run! She's come!!");
 	}
 	
-	IEnumerator RespwanTime (){
+	IEnumerator RespawnTime (){
 		
 		yield return new WaitForSeconds(Respawn_Time);
 		
-		Spawn_Eenmy();
+		Spawn_Enemy();
 		
 		Debug.Log("Run! She's back!!");
 	}
@@ -285,7 +283,7 @@ public class Playing_Manager : MonoBehaviour {
 		}
 	}
 	
-	void Spawn_Eenmy (){
+	void Spawn_Enemy (){
 		
 		Spawn_Point.GetComponent<Spawn_Enemy>().Enemy_Spawn();
 	}

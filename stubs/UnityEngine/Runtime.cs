@@ -12,7 +12,6 @@ namespace UnityEngine
 		// The frame's step times timeScale.
 		public static float deltaTime { get; internal set; }
 		public static float time => (float)now;
-		public static float realtimeSinceStartup { get; internal set; }
 	}
 
 	// What the host set for this one frame.
