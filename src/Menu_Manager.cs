@@ -51,7 +51,7 @@ public class Menu_Manager : MonoBehaviour {
 	
 	//Rotate Sence
 	
-	Fist_RtdSens();
+	First_RotateSens();
 		
 	}
 	
@@ -59,7 +59,7 @@ public class Menu_Manager : MonoBehaviour {
 	/// On first run only, stores the default rotate sensitivity 1.1 and sets the flag so a saved
 	/// value is not overwritten later.
 	/// </summary>
-	void Fist_RtdSens(){
+	void First_RotateSens(){
 		
 		RotateSens_flag = CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.GetBool("RotateSens_flag_001");
 		
