@@ -14,7 +14,7 @@ public class Sp_Lights : MonoBehaviour {
 	public bool Enemy_flag = true;
 	private Transform Enemy_Target;
 	private Transform Mission_Target;
-	private GameObject[] MS;
+	private GameObject[] Mission_Items;
 	public AudioClip Alert_Clip;
 	
 	// Update is called once per frame
@@ -55,20 +55,20 @@ public class Sp_Lights : MonoBehaviour {
 	
 	void Mission () {
 		
-		MS = GameObject.FindGameObjectsWithTag("Mission");
+		Mission_Items = GameObject.FindGameObjectsWithTag("Mission");
 		
-		foreach (GameObject Msgate in MS)
+		foreach (GameObject Mission_Item in Mission_Items)
 		{
 		
 		// The result comes from the last "Mission" object in the list, because each one overrides
 		// the one before. At a distance exactly equal to Lights_Range neither branch runs.
-		if(Vector3.Distance(transform.position, Msgate.transform.position) < Lights_Range)
+		if(Vector3.Distance(transform.position, Mission_Item.transform.position) < Lights_Range)
 		{
 			animation.Stop("Flash_Light_005");
 			
 		}
 		
-		if(Vector3.Distance(transform.position, Msgate.transform.position) > Lights_Range)
+		if(Vector3.Distance(transform.position, Mission_Item.transform.position) > Lights_Range)
 		{
 			
 			animation.Play("Flash_Light_005");
